@@ -3,7 +3,7 @@ namespace Fenvato.Authorization.DataModel
     using System;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     // One logged event. Instances live in the context's ErrorCode entity set, so queries and
