@@ -65,19 +65,21 @@ namespace Fenvato.Authorization.DataModel.Tests
             }
         }
 
+        private int SaveLinkedAuthorization()
+        {
+            using var container = new AuthorizationDataModelContainer(connectionString);
+            var authorization = Authorization.CreateAuthorization(0, "ACME01", "NYC", "CLIENT001", "1.0.0", true);
+            authorization.Services = Service.CreateService(0, "private", "Booking service", "BOOKING", "public");
+            authorization.Application = Application.CreateApplication(0, "Customer portal", "PORTAL01");
+            container.AddToAuthorization(authorization);
+            container.SaveChanges();
+            return authorization.Id;
+        }
+
         [Fact]
         public void AuthorizationLinksAreFollowedBothWaysChangedAndCleared()
         {
-            int id;
-            using (var container = new AuthorizationDataModelContainer(connectionString))
-            {
-                var authorization = Authorization.CreateAuthorization(0, "ACME01", "NYC", "CLIENT001", "1.0.0", true);
-                authorization.Services = Service.CreateService(0, "private", "Booking service", "BOOKING", "public");
-                authorization.Application = Application.CreateApplication(0, "Customer portal", "PORTAL01");
-                container.AddToAuthorization(authorization);
-                container.SaveChanges();
-                id = authorization.Id;
-            }
+            var id = SaveLinkedAuthorization();
             using (var container = new AuthorizationDataModelContainer(connectionString))
             {
                 var authorization = container.Authorization.Single(a => a.Id == id);
@@ -119,14 +121,7 @@ namespace Fenvato.Authorization.DataModel.Tests
         [Fact]
         public void AuthorizationGoesThroughDataContractSerializerWithItsLinks()
         {
-            using (var container = new AuthorizationDataModelContainer(connectionString))
-            {
-                var authorization = Authorization.CreateAuthorization(0, "ACME01", "NYC", "CLIENT001", "1.0.0", true);
-                authorization.Services = Service.CreateService(0, "private", "Booking service", "BOOKING", "public");
-                authorization.Application = Application.CreateApplication(0, "Customer portal", "PORTAL01");
-                container.AddToAuthorization(authorization);
-                container.SaveChanges();
-            }
+            SaveLinkedAuthorization();
             using (var container = new AuthorizationDataModelContainer(connectionString))
             {
                 var serializer = new DataContractSerializer(typeof(Authorization));
