@@ -7,8 +7,8 @@ namespace Fenvato.Authorization.DataModel
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     // Service with its key pair. Many Authorization rows point to one Service through
-    // AuthorizationService. PrivateKey carries DataMember like every other property, so it is part
-    // of each serialized Service.
+    // AuthorizationService. PrivateKey carries no DataMember, so it stays out of each serialized
+    // Service.
     [Serializable()]
     [DataContract(IsReference = true)]
     #region metadata
@@ -71,7 +71,6 @@ namespace Fenvato.Authorization.DataModel
         partial void OnIdChanged();
     
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-        [DataMember()]
         public string PrivateKey
         {
             get

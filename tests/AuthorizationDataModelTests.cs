@@ -130,7 +130,7 @@ namespace Fenvato.Authorization.DataModel.Tests
                 message.Position = 0;
                 var received = (Authorization)serializer.ReadObject(message);
                 Assert.Equal(("ACME01", "CLIENT001", true), (received.CorporateId, received.ClientId, received.Authorized));
-                Assert.Equal(("BOOKING", "private", "public"), (received.Services.ServiceKey, received.Services.PrivateKey, received.Services.PublicKey));
+                Assert.Equal(("BOOKING", null, "public"), (received.Services.ServiceKey, received.Services.PrivateKey, received.Services.PublicKey));
                 Assert.Equal("PORTAL01", received.Application.ApplicationKey);
                 Assert.Same(received, received.Services.Authorizations.Single());
             }
