@@ -93,7 +93,7 @@ namespace Fenvato.Authorization.DataModel
         private ObjectSet<Application> _Application;
     
         /// <summary>
-        /// Returns a typed ObjectSet representing the ErrorCode EntityType.
+        /// Returns a typed ObjectSet representing the ActivityLog EntityType.
         /// </summary>
         public ObjectSet<ActivityLog> ErrorCode
         {
